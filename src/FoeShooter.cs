@@ -43,7 +43,7 @@ public class FoeShooter : Shooter
 			float tempMod = foeBattleBiplane.statsData.shoot;
 			// Having a shield and the player in the line of fire each double the odds, so shoot
 			// 0.3 becomes 1.2 when both apply, and the roll always passes.
-			if (GetComponent<Shield> () != null)
+			if (transform.Find ("Shield") != null)
 			{
 				tempMod *= 2.0f;
 			}

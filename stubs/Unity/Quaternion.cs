@@ -1,0 +1,14 @@
+// Stand-in for Unity's Quaternion: only keeps the Euler angles it was made from.
+namespace UnityEngine;
+
+/// <summary>
+/// A rotation as Euler angles in degrees, kept as given.
+/// </summary>
+public struct Quaternion
+{
+	public Vector3 eulerAngles;
+
+	public static Quaternion Euler (Vector3 euler) => new Quaternion { eulerAngles = euler };
+
+	public static Quaternion Euler (float x, float y, float z) => Euler (new Vector3 (x, y, z));
+}
