@@ -20,7 +20,13 @@ public class AudioSource : Component
 		isPlaying = true;
 	}
 
-	public void Stop () => isPlaying = false;
+	public void Stop ()
+	{
+		isPlaying = false;
+	}
 
-	public void PlayOneShot (AudioClip clip) => Console.WriteLine ("sound: " + clip.name);
+	public void PlayOneShot (AudioClip clip)
+	{
+		Console.WriteLine ("sound: " + clip.name);
+	}
 }

@@ -8,5 +8,11 @@ public class Camera : Component
 {
 	public float orthographicSize = 5;
 
-	public static Camera main => (Camera)Engine.all.Find (c => c is Camera);
+	public static Camera main
+	{
+		get
+		{
+			return (Camera)Engine.all.Find (c => c is Camera);
+		}
+	}
 }

@@ -13,5 +13,11 @@ public class Collision2D
 
 	public GameObject gameObject { get; private set; }
 
-	public Transform transform => gameObject.transform;
+	public Transform transform
+	{
+		get
+		{
+			return gameObject.transform;
+		}
+	}
 }

@@ -16,7 +16,19 @@ public struct Color
 		this.a = a;
 	}
 
-	public static Color red => new Color (1, 0, 0, 1);
+	public static Color red
+	{
+		get
+		{
+			return new Color (1, 0, 0, 1);
+		}
+	}
 
-	public static Color white => new Color (1, 1, 1, 1);
+	public static Color white
+	{
+		get
+		{
+			return new Color (1, 1, 1, 1);
+		}
+	}
 }

@@ -8,11 +8,33 @@ public class Component : Object
 {
 	public GameObject gameObject { get; internal set; }
 
-	public Transform transform => gameObject.transform;
+	public Transform transform
+	{
+		get
+		{
+			return gameObject.transform;
+		}
+	}
 
-	public override string name { get => gameObject.name; set => gameObject.name = value; }
+	public override string name
+	{
+		get
+		{
+			return gameObject.name;
+		}
+		set
+		{
+			gameObject.name = value;
+		}
+	}
 
-	public T GetComponent<T> () => gameObject.GetComponent<T> ();
+	public T GetComponent<T> ()
+	{
+		return gameObject.GetComponent<T> ();
+	}
 
-	public void SendMessage (string name, object value = null) => gameObject.SendMessage (name, value);
+	public void SendMessage (string name, object value = null)
+	{
+		gameObject.SendMessage (name, value);
+	}
 }

@@ -25,11 +25,13 @@ public static class Engine
 	{
 		MonoBehaviour[] s = all.OfType<MonoBehaviour> ().ToArray ();
 		foreach (MonoBehaviour b in s)
+		{
 			if (!b.started && b.gameObject.activeInHierarchy)
 			{
 				b.started = true;
 				b.Send ("Start");
 			}
+		}
 		Run (s, "FixedUpdate");
 		Collide ();
 		Run (s, "Update");
@@ -51,7 +53,9 @@ public static class Engine
 	{
 		List<string> lines = new List<string> ();
 		foreach (GameObject g in roots)
+		{
 			Show (lines, g, "");
+		}
 		return string.Join ("\n", lines);
 	}
 
@@ -73,8 +77,12 @@ public static class Engine
 	private static void Run (MonoBehaviour[] s, string message)
 	{
 		foreach (MonoBehaviour b in s)
+		{
 			if (b.started && b.gameObject.activeInHierarchy)
+			{
 				b.Send (message);
+			}
+		}
 	}
 
 	private static void Collide ()
@@ -83,6 +91,7 @@ public static class Engine
 		HashSet<(BoxCollider2D, BoxCollider2D)> now = new HashSet<(BoxCollider2D, BoxCollider2D)> ();
 		List<(BoxCollider2D, BoxCollider2D, string)> calls = new List<(BoxCollider2D, BoxCollider2D, string)> ();
 		foreach (BoxCollider2D a in boxes)
+		{
 			foreach (BoxCollider2D b in boxes)
 			{
 				Vector3 p = a.transform.position;
@@ -93,36 +102,55 @@ public static class Engine
 					calls.Add ((a, b, touching.Contains ((a, b)) ? "OnCollisionStay2D" : "OnCollisionEnter2D"));
 				}
 			}
+		}
 		foreach ((BoxCollider2D a, BoxCollider2D b) in touching)
+		{
 			if (!now.Contains ((a, b)) && boxes.Contains (a))
+			{
 				calls.Add ((a, b, "OnCollisionExit2D"));
+			}
+		}
 		touching = now;
 		foreach ((BoxCollider2D a, BoxCollider2D b, string m) in calls)
+		{
 			a.SendMessage (m, new Collision2D (b.gameObject));
+		}
 	}
 
 	private static void Kill (Object o)
 	{
 		if (o.dead)
+		{
 			return;
+		}
 		if (o is GameObject g)
 		{
 			List<GameObject> tree = g.Tree ();
 			foreach (GameObject x in tree)
+			{
 				foreach (Component c in x.components.ToArray ())
+				{
 					Kill (c);
+				}
+			}
 			tree.ForEach (x => x.dead = true);
 			if (g.transform.parent == null)
+			{
 				roots.Remove (g);
+			}
 			else
+			{
 				g.transform.parent.children.Remove (g.transform);
+			}
 			return;
 		}
 		Component k = (Component)o;
 		if (k is MonoBehaviour b)
 		{
 			if (b.gameObject.activeInHierarchy)
+			{
 				b.Send ("OnDisable");
+			}
 			b.Send ("OnDestroy");
 		}
 		k.dead = true;
@@ -133,24 +161,41 @@ public static class Engine
 	private static void Show (List<string> lines, GameObject g, string indent)
 	{
 		if (!g.activeSelf)
+		{
 			return;
+		}
 		StringBuilder s = new StringBuilder (indent + g.name);
 		Vector3 p = g.transform.localPosition;
 		if (p.x != 0 || p.y != 0)
+		{
 			s.Append ($" ({F (p.x)}, {F (p.y)})");
+		}
 		Text t = g.GetComponent<Text> ();
 		if (t != null && !string.IsNullOrEmpty (t.text))
+		{
 			s.Append ($" \"{t.text}\"");
+		}
 		Sprite sprite = g.GetComponent<SpriteRenderer> ()?.sprite ?? g.GetComponent<Image> ()?.sprite;
 		if (sprite != null)
+		{
 			s.Append ($" [{sprite.name}]");
+		}
 		foreach (AudioSource a in g.components.OfType<AudioSource> ())
+		{
 			if (a.isPlaying)
+			{
 				s.Append (" ♪" + a.clip.name);
+			}
+		}
 		lines.Add (s.ToString ());
 		foreach (Transform c in g.transform.children)
+		{
 			Show (lines, c.gameObject, indent + "\t");
+		}
 	}
 
-	private static string F (float v) => v.ToString ("0.##", CultureInfo.InvariantCulture);
+	private static string F (float v)
+	{
+		return v.ToString ("0.##", CultureInfo.InvariantCulture);
+	}
 }

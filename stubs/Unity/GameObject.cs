@@ -23,25 +23,47 @@ public class GameObject : Object
 		transform = rect ? new RectTransform () : new Transform ();
 		Add (transform);
 		if (parent != null)
+		{
 			transform.SetParent (parent);
+		}
 		else if (scene)
+		{
 			Engine.roots.Add (this);
+		}
 	}
 
 	public Transform transform { get; private set; }
 
-	public GameObject gameObject => this;
+	public GameObject gameObject
+	{
+		get
+		{
+			return this;
+		}
+	}
 
 	public bool activeSelf { get; private set; } = true;
 
-	public bool activeInHierarchy => activeSelf && (transform.parent == null ? scene : transform.parent.gameObject.activeInHierarchy);
+	public bool activeInHierarchy
+	{
+		get
+		{
+			return activeSelf && (transform.parent == null ? scene : transform.parent.gameObject.activeInHierarchy);
+		}
+	}
 
 	/// <summary>
 	/// Attaches the component, then runs its Awake and (when active in hierarchy) its OnEnable.
 	/// </summary>
-	public T AddComponent<T> () where T : Component => (T)Add (System.Activator.CreateInstance<T> ());
+	public T AddComponent<T> () where T : Component
+	{
+		return (T)Add (System.Activator.CreateInstance<T> ());
+	}
 
-	public T GetComponent<T> () => components.OfType<T> ().FirstOrDefault ();
+	public T GetComponent<T> ()
+	{
+		return components.OfType<T> ().FirstOrDefault ();
+	}
 
 	/// <summary>
 	/// Sends OnEnable or OnDisable to the objects of the subtree whose activity in hierarchy changes.
@@ -52,8 +74,12 @@ public class GameObject : Object
 		List<bool> was = tree.ConvertAll (g => g.activeInHierarchy);
 		activeSelf = value;
 		for (int i = 0; i < tree.Count; i++)
+		{
 			if (was[i] != tree[i].activeInHierarchy)
+			{
 				tree[i].SendMessage (was[i] ? "OnDisable" : "OnEnable");
+			}
+		}
 	}
 
 	/// <summary>
@@ -62,14 +88,18 @@ public class GameObject : Object
 	public void SendMessage (string name, object value = null)
 	{
 		foreach (MonoBehaviour b in components.OfType<MonoBehaviour> ().ToArray ())
+		{
 			b.Send (name, value);
+		}
 	}
 
 	internal List<GameObject> Tree ()
 	{
 		List<GameObject> tree = new List<GameObject> { this };
 		foreach (Transform t in transform.children)
+		{
 			tree.AddRange (t.gameObject.Tree ());
+		}
 		return tree;
 	}
 
@@ -78,12 +108,16 @@ public class GameObject : Object
 		c.gameObject = this;
 		components.Add (c);
 		if (scene)
+		{
 			Engine.all.Add (c);
+		}
 		if (c is MonoBehaviour b)
 		{
 			b.Send ("Awake");
 			if (activeInHierarchy)
+			{
 				b.Send ("OnEnable");
+			}
 		}
 		return c;
 	}
@@ -95,9 +129,13 @@ public class GameObject : Object
 		g.transform.rotation = transform.rotation;
 		g.transform.localScale = transform.localScale;
 		foreach (Component c in components.Skip (1))
+		{
 			g.Add ((Component)c.Copy ());
+		}
 		foreach (Transform t in transform.children)
+		{
 			t.gameObject.Clone (g.transform);
+		}
 		return g;
 	}
 }

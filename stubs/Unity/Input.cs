@@ -20,24 +20,51 @@ public static class Input
 	/// <summary>
 	/// Host side: the names held from the next frame on.
 	/// </summary>
-	public static void Hold (params string[] names) => held = new HashSet<string> (names, StringComparer.OrdinalIgnoreCase);
+	public static void Hold (params string[] names)
+	{
+		held = new HashSet<string> (names, StringComparer.OrdinalIgnoreCase);
+	}
 
 	/// <summary>
 	/// Host side: the text typed in the next frame.
 	/// </summary>
-	public static void Type (string text) => inputString = text;
+	public static void Type (string text)
+	{
+		inputString = text;
+	}
 
-	public static bool GetKey (KeyCode key) => GetButton (key.ToString ());
+	public static bool GetKey (KeyCode key)
+	{
+		return GetButton (key.ToString ());
+	}
 
-	public static bool GetKeyDown (KeyCode key) => GetButtonDown (key.ToString ());
+	public static bool GetKeyDown (KeyCode key)
+	{
+		return GetButtonDown (key.ToString ());
+	}
 
-	public static bool GetKeyUp (KeyCode key) => GetButtonUp (key.ToString ());
+	public static bool GetKeyUp (KeyCode key)
+	{
+		return GetButtonUp (key.ToString ());
+	}
 
-	public static bool GetKeyUp (string name) => GetButtonUp (name);
+	public static bool GetKeyUp (string name)
+	{
+		return GetButtonUp (name);
+	}
 
-	public static bool GetButton (string name) => held.Contains (name);
+	public static bool GetButton (string name)
+	{
+		return held.Contains (name);
+	}
 
-	public static bool GetButtonDown (string name) => held.Contains (name) && !previous.Contains (name);
+	public static bool GetButtonDown (string name)
+	{
+		return held.Contains (name) && !previous.Contains (name);
+	}
 
-	public static bool GetButtonUp (string name) => previous.Contains (name) && !held.Contains (name);
+	public static bool GetButtonUp (string name)
+	{
+		return previous.Contains (name) && !held.Contains (name);
+	}
 }

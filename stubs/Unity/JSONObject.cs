@@ -19,13 +19,43 @@ public class JSONObject
 		this.element = element;
 	}
 
-	public JSONObject this[string key] => element.TryGetProperty (key, out JsonElement value) ? new JSONObject (value) : null;
+	public JSONObject this[string key]
+	{
+		get
+		{
+			return element.TryGetProperty (key, out JsonElement value) ? new JSONObject (value) : null;
+		}
+	}
 
-	public List<JSONObject> list => element.EnumerateArray ().Select (e => new JSONObject (e)).ToList ();
+	public List<JSONObject> list
+	{
+		get
+		{
+			return element.EnumerateArray ().Select (e => new JSONObject (e)).ToList ();
+		}
+	}
 
-	public string str => element.GetString ();
+	public string str
+	{
+		get
+		{
+			return element.GetString ();
+		}
+	}
 
-	public float n => element.GetSingle ();
+	public float n
+	{
+		get
+		{
+			return element.GetSingle ();
+		}
+	}
 
-	public bool b => element.GetBoolean ();
+	public bool b
+	{
+		get
+		{
+			return element.GetBoolean ();
+		}
+	}
 }

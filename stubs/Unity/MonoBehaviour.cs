@@ -21,11 +21,15 @@ public class MonoBehaviour : Component
 		if (!methods.TryGetValue (key, out MethodInfo m))
 		{
 			for (Type t = key.Item1; m == null && t != typeof (MonoBehaviour); t = t.BaseType)
+			{
 				m = t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault (i => i.Name == message);
+			}
 			methods[key] = m;
 		}
 		if (m == null)
+		{
 			return;
+		}
 		ParameterInfo[] p = m.GetParameters ();
 		m.Invoke (this, BindingFlags.DoNotWrapExceptions, null, p.Length == 0 ? null : new[] { Convert.ChangeType (value, p[0].ParameterType) }, null);
 	}

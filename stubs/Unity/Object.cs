@@ -14,18 +14,36 @@ public class Object
 	/// <summary>
 	/// Done at the end of the frame: a GameObject goes with its subtree, a Component alone.
 	/// </summary>
-	public static void Destroy (Object obj) => Engine.doomed.Add (obj);
+	public static void Destroy (Object obj)
+	{
+		Engine.doomed.Add (obj);
+	}
 
 	/// <summary>
 	/// Builds a copy of a GameObject template (tree and components) into the scene as a root.
 	/// </summary>
-	public static Object Instantiate (Object original) => ((GameObject)original).Clone (null);
+	public static Object Instantiate (Object original)
+	{
+		return ((GameObject)original).Clone (null);
+	}
 
-	public static T FindObjectOfType<T> () where T : Object => Engine.all.Find (c => c is T && c.gameObject.activeInHierarchy) as T;
+	public static T FindObjectOfType<T> () where T : Object
+	{
+		return Engine.all.Find (c => c is T && c.gameObject.activeInHierarchy) as T;
+	}
 
-	internal Object Copy () => (Object)MemberwiseClone ();
+	internal Object Copy ()
+	{
+		return (Object)MemberwiseClone ();
+	}
 
-	public static bool operator == (Object a, Object b) => a is null || a.dead ? b is null || b.dead : ReferenceEquals (a, b);
+	public static bool operator == (Object a, Object b)
+	{
+		return a is null || a.dead ? b is null || b.dead : ReferenceEquals (a, b);
+	}
 
-	public static bool operator != (Object a, Object b) => !(a == b);
+	public static bool operator != (Object a, Object b)
+	{
+		return !(a == b);
+	}
 }

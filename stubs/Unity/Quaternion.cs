@@ -8,7 +8,13 @@ public struct Quaternion
 {
 	public Vector3 eulerAngles;
 
-	public static Quaternion Euler (Vector3 euler) => new Quaternion { eulerAngles = euler };
+	public static Quaternion Euler (Vector3 euler)
+	{
+		return new Quaternion { eulerAngles = euler };
+	}
 
-	public static Quaternion Euler (float x, float y, float z) => Euler (new Vector3 (x, y, z));
+	public static Quaternion Euler (float x, float y, float z)
+	{
+		return Euler (new Vector3 (x, y, z));
+	}
 }

@@ -8,5 +8,8 @@ public static class Random
 {
 	internal static System.Random generator = new System.Random (1);
 
-	public static float Range (float min, float max) => min + (float)generator.NextDouble () * (max - min);
+	public static float Range (float min, float max)
+	{
+		return min + (float)generator.NextDouble () * (max - min);
+	}
 }

@@ -9,5 +9,15 @@ public class RectTransform : Transform
 	public Vector2 offsetMin;
 	public Vector2 offsetMax;
 
-	public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3 (value.x, value.y, localPosition.z); }
+	public Vector2 anchoredPosition
+	{
+		get
+		{
+			return localPosition;
+		}
+		set
+		{
+			localPosition = new Vector3 (value.x, value.y, localPosition.z);
+		}
+	}
 }

@@ -14,7 +14,10 @@ public static class Resources
 {
 	private static Dictionary<string, Object> cache = new Dictionary<string, Object> ();
 
-	public static Object Load (string path) => Load<Object> (path);
+	public static Object Load (string path)
+	{
+		return Load<Object> (path);
+	}
 
 	public static T Load<T> (string path) where T : Object
 	{
@@ -22,13 +25,21 @@ public static class Resources
 		{
 			string f = Path.Combine (AppContext.BaseDirectory, "Resources", path);
 			if (File.Exists (f + ".prefab"))
+			{
 				o = Prefab (f + ".prefab");
+			}
 			else if (File.Exists (f + ".json"))
+			{
 				o = new TextAsset { name = path, text = File.ReadAllText (f + ".json") };
+			}
 			else if (File.Exists (f + ".png"))
+			{
 				o = new Sprite { name = path };
+			}
 			else if (File.Exists (f + ".wav"))
+			{
 				o = new AudioClip { name = path };
+			}
 			cache[path] = o;
 		}
 		return o as T;
@@ -44,7 +55,9 @@ public static class Resources
 		{
 			string s = line.TrimStart ('\t');
 			if (string.IsNullOrWhiteSpace (s) || s[0] == '#')
+			{
 				continue;
+			}
 			int depth = line.Length - s.Length;
 			string[] w = s.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 			GameObject g = at[depth] = new GameObject (w[0], depth == 0 ? null : at[depth - 1].transform, w.Any (x => x is "RectTransform" or "Image" or "Text"), false);
@@ -52,12 +65,16 @@ public static class Resources
 			{
 				string[] p = x.Split (':');
 				if (!char.IsLetter (x[0]))
+				{
 					g.transform.localPosition = Vector (x);
+				}
 				else if (p[0] != "RectTransform")
 				{
 					Component c = g.Add ((Component)Activator.CreateInstance (typeof (Engine).Assembly.GetTypes ().First (t => t.Name == p[0])));
 					if (p.Length > 1)
+					{
 						((BoxCollider2D)c).size = Vector (p[1]);
+					}
 				}
 			}
 		}

@@ -6,5 +6,11 @@ namespace UnityEngine;
 /// </summary>
 public static class Time
 {
-	public static float deltaTime => 0.02f;
+	public static float deltaTime
+	{
+		get
+		{
+			return 0.02f;
+		}
+	}
 }

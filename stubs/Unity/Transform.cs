@@ -40,14 +40,22 @@ public class Transform : Component, IEnumerable
 	public void SetParent (Transform value)
 	{
 		if (parent == null)
+		{
 			Engine.roots.Remove (gameObject);
+		}
 		else
+		{
 			parent.children.Remove (this);
+		}
 		parent = value;
 		if (value == null)
+		{
 			Engine.roots.Add (gameObject);
+		}
 		else
+		{
 			value.children.Add (this);
+		}
 	}
 
 	/// <summary>
@@ -57,9 +65,14 @@ public class Transform : Component, IEnumerable
 	{
 		Transform t = this;
 		foreach (string n in path.Split ('/'))
+		{
 			t = t?.children.Find (c => c.name == n);
+		}
 		return t;
 	}
 
-	public IEnumerator GetEnumerator () => children.ToArray ().GetEnumerator ();
+	public IEnumerator GetEnumerator ()
+	{
+		return children.ToArray ().GetEnumerator ();
+	}
 }

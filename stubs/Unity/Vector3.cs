@@ -19,9 +19,21 @@ public struct Vector3
 	{
 	}
 
-	public static Vector3 zero => new Vector3 ();
+	public static Vector3 zero
+	{
+		get
+		{
+			return new Vector3 ();
+		}
+	}
 
-	public static implicit operator Vector3 (Vector2 v) => new Vector3 (v.x, v.y);
+	public static implicit operator Vector3 (Vector2 v)
+	{
+		return new Vector3 (v.x, v.y);
+	}
 
-	public static implicit operator Vector2 (Vector3 v) => new Vector2 (v.x, v.y);
+	public static implicit operator Vector2 (Vector3 v)
+	{
+		return new Vector2 (v.x, v.y);
+	}
 }

@@ -21,7 +21,9 @@ public class iTween : MonoBehaviour
 	{
 		Hashtable hash = new Hashtable (StringComparer.OrdinalIgnoreCase);
 		for (int i = 0; i < args.Length; i += 2)
+		{
 			hash[args[i]] = args[i + 1];
+		}
 		return hash;
 	}
 
@@ -33,7 +35,9 @@ public class iTween : MonoBehaviour
 		Tween (target, args, new Vector3 (Convert.ToSingle (args["from"]), 0), new Vector3 (Convert.ToSingle (args["to"]), 0), v =>
 		{
 			if (args["onupdate"] != null)
+			{
 				target.SendMessage ((string)args["onupdate"], v.x);
+			}
 		});
 	}
 
@@ -51,7 +55,10 @@ public class iTween : MonoBehaviour
 
 	private static Vector3 To (Hashtable args, Vector3 v)
 	{
-		float Get (string key, float value) => args.ContainsKey (key) ? Convert.ToSingle (args[key]) : value;
+		float Get (string key, float value)
+		{
+			return args.ContainsKey (key) ? Convert.ToSingle (args[key]) : value;
+		}
 		return new Vector3 (Get ("x", v.x), Get ("y", v.y), Get ("z", v.z));
 	}
 
@@ -68,7 +75,9 @@ public class iTween : MonoBehaviour
 	{
 		float k = ++frames * Time.deltaTime / Convert.ToSingle (args["time"]);
 		if (k > 0.9999f)
+		{
 			k = 1;
+		}
 		float e = (args["easetype"] as string) switch
 		{
 			"easeInOutSine" => (1 - MathF.Cos (MathF.PI * k)) / 2,
@@ -77,9 +86,13 @@ public class iTween : MonoBehaviour
 		};
 		apply (k == 1 ? to : new Vector3 (from.x + (to.x - from.x) * e, from.y + (to.y - from.y) * e, from.z + (to.z - from.z) * e));
 		if (k < 1)
+		{
 			return;
+		}
 		Destroy (this);
 		if (args["oncomplete"] != null)
+		{
 			gameObject.SendMessage ((string)args["oncomplete"]);
+		}
 	}
 }
