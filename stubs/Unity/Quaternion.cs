@@ -12,9 +12,4 @@ public struct Quaternion
 	{
 		return new Quaternion { eulerAngles = euler };
 	}
-
-	public static Quaternion Euler (float x, float y, float z)
-	{
-		return Euler (new Vector3 (x, y, z));
-	}
 }
