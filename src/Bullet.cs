@@ -9,7 +9,7 @@ public class Bullet : MonoBehaviour
 	/// <summary>
 	/// Units a second; negative flies left.
 	/// </summary>
-	private float speed = 40.0f;
+	private float speed = 100.0f;
 	private float limitX = 30.0f;
 
 	private BattleBiplane shooter;

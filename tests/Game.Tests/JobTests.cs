@@ -107,7 +107,7 @@ public class JobTests
 		Play.Until (() => Globals.battleActive);
 		Assert.Null (canvas.Find ("PlayerImage"));
 		Assert.Equal (4, Play.Count (canvas.Find ("PlayerStatsDisplay/HPPanel")));
-		Assert.Equal (14, Play.Count (canvas.Find ("FoeStatsDisplay/AmmoPanel")));
+		Assert.Equal (22, Play.Count (canvas.Find ("FoeStatsDisplay/AmmoPanel")));
 		Assert.True (Play.Heard ("Audio/SFX/battle"));
 	}
 
@@ -124,7 +124,7 @@ public class JobTests
 		Assert.Equal (new Vector3 (-22, -12.5f), player.transform.localPosition);
 
 		Play.Press ("K");
-		Assert.Equal (11, player.ammo);
+		Assert.Equal (19, player.ammo);
 		Assert.True (Play.Heard ("Audio/SFX/shoot"));
 		player.ammo = 0;
 		Play.Press ("Fire2");
@@ -143,7 +143,7 @@ public class JobTests
 		Play.Frames (500);
 		Assert.NotEqual (new Vector3 (14, 0), foe.transform.localPosition);
 		Assert.InRange (foe.transform.localPosition.x, 6, 22);
-		Assert.True (foe.ammo < 14);
+		Assert.True (foe.ammo < 22);
 	}
 
 	[Fact]
