@@ -6,5 +6,5 @@ namespace UnityEngine;
 /// </summary>
 public enum KeyCode
 {
-	LeftArrow, RightArrow, A, D, J, K, Keypad4, Keypad6
+	LeftArrow, RightArrow, A, D, K, Keypad4, Keypad6
 }
