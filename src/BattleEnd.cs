@@ -17,7 +17,6 @@ public class BattleEnd : MonoBehaviour
 	public void SetLoserBiplane (BattleBiplane value, float xOffset, float rotationOffset)
 	{
 		value.SwitchToDefeatExpression ();
-		Audio.Instance.PlaySFX ("fall");
 
 		spriteAnimator = value.gameObject.AddComponent<SpriteAnimator> ();
 		spriteAnimator.OnEventEndAnimation += HandleEventEndAnimation;

@@ -24,7 +24,6 @@ public class Bullet : MonoBehaviour
 		if (reverse)
 		{
 			speed = -speed;
-			SpriteUtilities.SetScaleX (gameObject, -1);
 		}
 
 		if (foe)
