@@ -58,13 +58,12 @@ public class Battle : MonoBehaviour
 		// if player's health is 0 than display the defeat panel
 		if (this.playerBattleBiplane.hp <= 0)
 		{
-			// Both checks run in the same frame, so if both planes reach 0 hp together, Defeat and
-			// then Victory both run.
+			// If both planes reach 0 hp together, Defeat runs alone.
 			this.Defeat();
 		}
 
 		// if foe's health is 0 than display the victory panel
-		if (this.foeBattleBiplane.hp <= 0)
+		else if (this.foeBattleBiplane.hp <= 0)
 		{
 			this.Victory();
 		}

@@ -16,6 +16,7 @@ public class Physics : MonoBehaviour
 	private float maxXSpeed;
 	private float maxYSpeed;
 	private float maxGravity = -0.2f;
+	private float foeYForce;
 
 	private FoeMovementChecker foeMovementChecker;
 	private PlayerMovementChecker playerMovementChecker;
@@ -48,9 +49,10 @@ public class Physics : MonoBehaviour
 
 		if (foeMovementChecker != null)
 		{
-			// This call can clear the foe's y target, so the movement step below may draw a new
-			// one.
-			if (foeMovementChecker.DetermineYForce () == 0.0f)
+			// This call can clear the foe's y target, so its force is kept for the movement step
+			// below, which would otherwise draw a new target.
+			foeYForce = foeMovementChecker.DetermineYForce ();
+			if (foeYForce == 0.0f)
 			{
 				ApplyGravity ();
 			}
@@ -121,7 +123,7 @@ public class Physics : MonoBehaviour
 		}
 
 		xMomentum += foeMovementChecker.DetermineXForce ();
-		yMomentum += foeMovementChecker.DetermineYForce ();
+		yMomentum += foeYForce;
 	}
 
 	private void CheckMaxes ()
@@ -149,16 +151,18 @@ public class Physics : MonoBehaviour
 
 	private void ApplyAntiIntertia ()
 	{
-		// With drag larger than the momentum left, x momentum flips sign instead of stopping at
-		// zero.
-		if (xMomentum > 0.0f)
+		// With drag larger than the momentum left, x momentum stops at zero.
+		if (xMomentum > antiIntertia)
 		{
 			xMomentum -= antiIntertia;
 		}
-
-		if (xMomentum < 0.0f)
+		else if (xMomentum < -antiIntertia)
 		{
 			xMomentum += antiIntertia;
+		}
+		else
+		{
+			xMomentum = 0.0f;
 		}
 	}
 

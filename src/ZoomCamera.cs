@@ -11,8 +11,9 @@ public class ZoomCamera : MonoBehaviour
 		startZoom = Camera.main.orthographicSize;
 		endZoom = targetZoom;
 
-		// Tweens 0 to 1 and blends from the size at start, so a zoom started mid-tween begins
-		// where the last one was.
+		// Tweens 0 to 1 and blends from the size at start, so a zoom started mid-tween stops the
+		// last one and begins where it was.
+		iTween.Stop (gameObject, "value");
 		iTween.ValueTo (gameObject, iTween.Hash ("from", 0, "to", 1, "time", time, "easeType", "easeInOutExpo", "onupdate", "UpdateZoom", "oncomplete", "EndZoom"));
 	}
 

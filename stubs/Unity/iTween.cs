@@ -1,6 +1,7 @@
 // Stand-in for the iTween library: tweens of a value, a position or Euler angles, each a component on its target.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -8,6 +9,7 @@ using UnityEngine;
 /// </summary>
 public class iTween : MonoBehaviour
 {
+	private string type;
 	private Hashtable args;
 	private Vector3 from;
 	private Vector3 to;
@@ -32,7 +34,7 @@ public class iTween : MonoBehaviour
 	/// </summary>
 	public static void ValueTo (GameObject target, Hashtable args)
 	{
-		Tween (target, args, new Vector3 (Convert.ToSingle (args["from"]), 0), new Vector3 (Convert.ToSingle (args["to"]), 0), v =>
+		Tween (target, "value", args, new Vector3 (Convert.ToSingle (args["from"]), 0), new Vector3 (Convert.ToSingle (args["to"]), 0), v =>
 		{
 			if (args["onupdate"] != null)
 			{
@@ -44,13 +46,13 @@ public class iTween : MonoBehaviour
 	public static void MoveTo (GameObject target, Hashtable args)
 	{
 		Vector3 p = target.transform.position;
-		Tween (target, args, p, To (args, p), v => target.transform.position = v);
+		Tween (target, "move", args, p, To (args, p), v => target.transform.position = v);
 	}
 
 	public static void RotateTo (GameObject target, Hashtable args)
 	{
 		Vector3 r = target.transform.rotation.eulerAngles;
-		Tween (target, args, r, To (args, r), v => target.transform.rotation = Quaternion.Euler (v));
+		Tween (target, "rotate", args, r, To (args, r), v => target.transform.rotation = Quaternion.Euler (v));
 	}
 
 	private static Vector3 To (Hashtable args, Vector3 v)
@@ -62,9 +64,24 @@ public class iTween : MonoBehaviour
 		return new Vector3 (Get ("x", v.x), Get ("y", v.y), Get ("z", v.z));
 	}
 
-	private static void Tween (GameObject target, Hashtable args, Vector3 from, Vector3 to, Action<Vector3> apply)
+	/// <summary>
+	/// Ends the target's tweens of that type ("value", "move" or "rotate") where they stand.
+	/// </summary>
+	public static void Stop (GameObject target, string type)
+	{
+		foreach (iTween tween in target.components.OfType<iTween> ())
+		{
+			if (tween.type == type)
+			{
+				Destroy (tween);
+			}
+		}
+	}
+
+	private static void Tween (GameObject target, string type, Hashtable args, Vector3 from, Vector3 to, Action<Vector3> apply)
 	{
 		iTween tween = target.AddComponent<iTween> ();
+		tween.type = type;
 		tween.args = args;
 		tween.from = from;
 		tween.to = to;

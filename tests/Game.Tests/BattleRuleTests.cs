@@ -18,6 +18,11 @@ public class BattleRuleTests
 		Play.Frames (8);
 		Assert.Equal (0.0f, physics.xMomentum, 4);
 		Assert.Equal (-0.2f, physics.yMomentum, 4);
+
+		// drag stops momentum smaller than itself at zero
+		physics.xMomentum = 0.3f;
+		Play.Frames (1);
+		Assert.Equal (0.0f, physics.xMomentum);
 	}
 
 	[Fact]

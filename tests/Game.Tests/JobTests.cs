@@ -202,10 +202,13 @@ public class JobTests
 		Play.Until (() => Globals.battleActive);
 		Assert.Equal ("ishigami", Globals.foes[0]);
 
+		// both planes down in the same frame: a defeat alone
 		battle = Play.Find<Battle> ();
 		Play.Find<PlayerBattleBiplane> ().hp = 0;
+		Play.Find<FoeBattleBiplane> ().hp = 0;
 		Play.Until (() => battle.transform.Find ("Canvas/DefeatPanel").gameObject.activeInHierarchy);
 		Assert.Equal (2, Globals.losses);
+		Assert.False (battle.transform.Find ("Canvas/VictoryPanel").gameObject.activeSelf);
 		Play.Press ("Fire1");
 		Play.Until (() => Play.Find<CharacterSelect> () != null);
 		Assert.Null (Play.Find<Battle> ());
