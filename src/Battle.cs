@@ -11,10 +11,7 @@ public class Battle : MonoBehaviour
 	public delegate void EventFoe();
 	public event EventFoe OnEventFoe;
 	public delegate void EventRestart();
-	/// <summary>
-	/// Declared with the EventFoe delegate type; both delegates take no arguments.
-	/// </summary>
-	public event EventFoe OnEventRestart;
+	public event EventRestart OnEventRestart;
 
 	private VictoryPanel victoryPanel;
 	private DefeatPanel defeatPanel;
@@ -172,7 +169,6 @@ public class Battle : MonoBehaviour
 	private void EndBattle()
 	{
 		Globals.battleActive = false;
-		// FadeMusic gets -1, as in the shown call.
 		Audio.Instance.FadeMusic(-1);
 	}
 
