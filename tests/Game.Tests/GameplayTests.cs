@@ -3,9 +3,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job of the game, each started from Main as the player starts it.
+/// The game as a player plays it, each test started from Main as the player starts it.
 /// </summary>
-public class JobTests
+public class GameplayTests
 {
 	[Fact]
 	public void StartShowsFirstPilotWithNamesStatsAndMusic ()
